@@ -91,6 +91,7 @@ namespace I2PTalk
             this.toolStripButtonInfo.Name = "toolStripButtonInfo";
             this.toolStripButtonInfo.Size = new Size(23, 20);
             this.toolStripButtonInfo.Text = "Info";
+            this.toolStripButtonInfo.Click += new EventHandler(this.toolStripButtonInfo_Click);
             this.textBoxChatInput.Dock = DockStyle.Bottom;
             this.textBoxChatInput.Location = new Point(0, 234);
             this.textBoxChatInput.Multiline = true;

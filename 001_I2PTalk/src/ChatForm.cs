@@ -125,5 +125,10 @@ namespace I2PTalk
             SettingsForm settingsForm = new SettingsForm(this.core);
             settingsForm.ShowDialog();
         }
+
+        private void toolStripButtonInfo_Click(object sender, EventArgs e)
+        {
+            MainForm.ShowInfo();
+        }
    }
 }

@@ -4,7 +4,7 @@ using System.Xml;
 namespace I2PTalk
 {
     /// <summary>
-    /// Status, LastHeard and LastStatusUpdateSent live only while the program runs; the rest is
+    /// Status, LastHeard, LastStatusUpdateSent and Profile live only while the program runs; the rest is
     /// saved with the identity.
     /// </summary>
     public class Contact
@@ -17,6 +17,7 @@ namespace I2PTalk
         public DateTime? LastStatusUpdateSent { get; set; }
         public string AuthorizationMessage { get; set; }
         public bool PendingAuthorizationRequest { get; set; }
+        public string Profile { get; set; }
 
         public static Contact CreateNew(string name, string displayName, string destination, string authorizationMessage, bool pendingAuthorizationRequest)
         {

@@ -297,6 +297,8 @@ namespace I2PTalk
 				case MessageType.StatusUpdate:
 					StatusUpdateMessage message = StatusUpdateMessage.Read(reader);
 					if (message == null) return;
+
+					contact.Profile = message.Profile;
 					
 					if (contact.Name == null) {
 						// This contact is not yet in our contact list

@@ -413,6 +413,8 @@ namespace I2PTalk
         private void contactDetailsToolStripMenuItem_Click(object sender, EventArgs e)
         {
             Contact c = (Contact)this.listViewContacts.SelectedItems[0].Tag;
+
+            MessageBox.Show(string.Format("Display name: {0}{5}Name: {1}{5}Status: {2}{5}I2PTalk address: i2ptalk:{1}:{3}{5}{5}Profile:{5}{4}", c.DisplayName, c.Name, c.Status, c.Destination, c.Profile, Environment.NewLine), "Contact details", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
         }
 
         private void renameToolStripMenuItem_Click(object sender, EventArgs e)
@@ -600,6 +602,14 @@ namespace I2PTalk
         }
 
         private void toolStripButtonInfo_Click(object sender, EventArgs e)
+        {
+            ShowInfo();
+        }
+
+        /// <summary>
+        /// Also shown by the chat window's Info button.
+        /// </summary>
+        public static void ShowInfo()
         {
             MessageBox.Show("I2PTalk 1.0 alpha" + Environment.NewLine + Environment.NewLine + "Uses parts of the Silk icon set (http://www.famfamfam.com/lab/icons/silk/)");
         }
