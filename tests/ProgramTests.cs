@@ -32,7 +32,7 @@ namespace I2PTalk.Tests
             settings.Identity.Contacts.Add(Contact.CreateNew("bob", "Bob", Destination, null, false));
             Assert.True(settings.Save());
 
-            string[] contacts = new UiThread().Invoke(() =>
+            string[] contacts = UiThread.Shared.Invoke(() =>
             {
                 var mainForm = new MainForm();
                 var listView = (ListView)mainForm.Controls.Find("listViewContacts", true).Single();
