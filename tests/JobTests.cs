@@ -42,7 +42,7 @@ namespace I2PTalk.Tests
         }
 
         [Fact]
-        public async Task AddedContactIsAuthorizedThenChatsAndShowsDetails()
+        public void AddedContactIsAuthorizedThenChatsAndShowsDetails()
         {
             var alice = this.Start("Alice");
             var bob = this.Start("Bob");
@@ -70,8 +70,13 @@ namespace I2PTalk.Tests
             bob.Until(() => bob.Contact("Alice").Status == ContactStatus.Online);
             Assert.Empty(bob.Get(() => bob.Core.Identity.AuthorizationRequests));
 
-            Contact bobAtAlice = alice.Contact("Bob");
-            await alice.Get(() => alice.Core.Protocol.SendChatMessage(bobAtAlice, "Hello Bob"));
+            alice.Do(() => TestProgram.Field<ListView>(alice.MainForm, "listViewContacts").Items[0].Selected = true);
+            alice.Click(alice.MainForm, "chatToolStripMenuItem");
+            alice.Until(() => alice.Core.ChatForms.Count == 1 && alice.Core.ChatForms.Values.Single().Visible);
+            ChatForm aliceChat = alice.Get(() => alice.Core.ChatForms.Values.Single());
+            alice.SetText(aliceChat, "textBoxChatInput", "Hello Bob");
+            alice.Click(aliceChat, "textBoxChatInput_KeyDown", new KeyEventArgs(Keys.Return));
+            alice.Until(() => TestProgram.Field<TextBox>(aliceChat, "textBoxChat").Text.Contains("Alice: Hello Bob"));
             Contact aliceAtBob = bob.Contact("Alice");
             bob.Until(() => bob.Core.ChatForms.ContainsKey(aliceAtBob) && bob.Core.ChatForms[aliceAtBob].Visible);
             Assert.Matches(@"^\d\d:\d\d:\d\d Alice: Hello Bob", bob.Get(() => TestProgram.Field<TextBox>(bob.Core.ChatForms[aliceAtBob], "textBoxChat").Text));

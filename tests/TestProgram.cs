@@ -85,9 +85,10 @@ namespace I2PTalk.Tests
         }
 
         /// <summary>
-        /// Presses a button or menu item of a form, or calls a handler the user starts on a label.
+        /// Presses a button or menu item of a form, or calls a handler of its with the event's
+        /// arguments, as a click on a label or a key does.
         /// </summary>
-        public void Click(Form form, string name)
+        public void Click(Form form, string name, EventArgs args = null)
         {
             this.Ui.BeginInvoke(() =>
             {
@@ -97,7 +98,7 @@ namespace I2PTalk.Tests
                 else if (item is Button)
                     ((Button)item).PerformClick();
                 else
-                    form.GetType().GetMethod(name, Private).Invoke(form, new object[] { form, EventArgs.Empty });
+                    form.GetType().GetMethod(name, Private).Invoke(form, new object[] { form, args ?? EventArgs.Empty });
             });
         }
 

@@ -21,7 +21,6 @@ namespace I2PTalk.Tests
             var thread = new Thread(() =>
             {
                 this.control = new Control();
-                this.control.CreateControl();
                 IntPtr handle = this.control.Handle;
                 ready.Set();
                 Application.Run();

@@ -50,8 +50,9 @@ namespace I2PTalk
                 return;
             }
 
+            string displayName = this.textBoxDisplayName.Text.Trim();
             this.ContactName = name;
-            this.ContactDisplayName = this.textBoxDisplayName.Text.Trim() == string.Empty ? name : this.textBoxDisplayName.Text.Trim();
+            this.ContactDisplayName = displayName == string.Empty ? name : displayName;
             this.ContactDestination = destination;
             this.AuthorizationMessage = this.textBoxAuthorizationMessage.Text;
             this.DialogResult = DialogResult.OK;

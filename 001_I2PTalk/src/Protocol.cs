@@ -29,7 +29,7 @@ namespace I2PTalk
             {
                 writer.Write(name);
                 writer.Write((byte)status);
-                writer.Write(profile ?? string.Empty);
+                writer.Write(profile);
                 writer.Write(authorizationMessage != null);
                 if (authorizationMessage != null)
                 {
