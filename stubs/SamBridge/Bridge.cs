@@ -22,6 +22,7 @@ namespace SamBridge
         private readonly int port;
         private readonly Dictionary<string, string> addressBook = new Dictionary<string, string>();
         private readonly Dictionary<string, Session> sessions = new Dictionary<string, Session>();
+        private readonly List<UdpClient> udpClients = new List<UdpClient>();
         private readonly Random random = new Random();
 
         /// <summary>
@@ -58,6 +59,7 @@ namespace SamBridge
                     listener.Stop();
                     continue;
                 }
+                udpClients.Add(udpClient);
                 Run(() => AcceptLoop(listener));
                 Run(() => DatagramLoop(udpClient));
             }
@@ -131,7 +133,12 @@ namespace SamBridge
                 if (own != null)
                 {
                     lock (sessions)
+                    {
+                        // Datagrams that reached the bridge before the close are delivered first.
+                        while (udpClients.Any(u => u.Available > 0))
+                            Monitor.Wait(sessions, 1);
                         sessions.Remove(own.Nickname);
+                    }
                 }
                 if (!handedOn)
                     connection.Client.Close();
@@ -290,29 +297,35 @@ namespace SamBridge
         {
             while (true)
             {
-                IPEndPoint remote = null;
-                byte[] datagram = udpClient.Receive(ref remote);
-                int newline = Array.IndexOf(datagram, (byte)'\n');
-                if (newline < 0)
-                    continue;
-                string[] header = Encoding.ASCII.GetString(datagram, 0, newline).Split(' ');
-                if (header.Length < 3 || header[0] != "3.0")
-                    continue;
-                Session sender = Find(s => s.Nickname == header[1]);
-                Session receiver = Find(s => s.Public == header[2] && s.Style != "STREAM");
-                if (sender == null || receiver == null)
-                    continue;
-                byte[] payload = new byte[datagram.Length - newline - 1];
-                Array.Copy(datagram, newline + 1, payload, 0, payload.Length);
-                string line = receiver.Style == "RAW"
-                    ? "RAW RECEIVED SIZE=" + payload.Length
-                    : "DATAGRAM RECEIVED DESTINATION=" + sender.Public + " SIZE=" + payload.Length;
-                try
+                // A datagram is taken off the socket only under the lock that a closing session's
+                // removal waits on, so every one that came before the close is delivered.
+                udpClient.Client.Poll(-1, SelectMode.SelectRead);
+                lock (sessions)
                 {
-                    receiver.Control.Send(line, payload);
-                }
-                catch (Exception e) when (e is IOException || e is ObjectDisposedException)
-                {
+                    IPEndPoint remote = null;
+                    byte[] datagram = udpClient.Receive(ref remote);
+                    int newline = Array.IndexOf(datagram, (byte)'\n');
+                    if (newline < 0)
+                        continue;
+                    string[] header = Encoding.ASCII.GetString(datagram, 0, newline).Split(' ');
+                    if (header.Length < 3 || header[0] != "3.0")
+                        continue;
+                    Session sender = Find(s => s.Nickname == header[1]);
+                    Session receiver = Find(s => s.Public == header[2] && s.Style != "STREAM");
+                    if (sender == null || receiver == null)
+                        continue;
+                    byte[] payload = new byte[datagram.Length - newline - 1];
+                    Array.Copy(datagram, newline + 1, payload, 0, payload.Length);
+                    string line = receiver.Style == "RAW"
+                        ? "RAW RECEIVED SIZE=" + payload.Length
+                        : "DATAGRAM RECEIVED DESTINATION=" + sender.Public + " SIZE=" + payload.Length;
+                    try
+                    {
+                        receiver.Control.Send(line, payload);
+                    }
+                    catch (Exception e) when (e is IOException || e is ObjectDisposedException)
+                    {
+                    }
                 }
             }
         }
