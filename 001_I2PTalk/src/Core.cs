@@ -121,6 +121,8 @@ namespace I2PTalk
 		{
 			if (SamStatus == SamStatus.Disconnected) return;
 		
+			SamStatus = SamStatus.Disconnected;
+
 			foreach (Contact contact in Identity.Contacts)
 				if (contact.Status != ContactStatus.Offline) {
 					await Protocol.SendStatusUpdateMessage(contact, Identity.Name, ContactStatus.Offline, Identity.Profile, null);
@@ -135,8 +137,6 @@ namespace I2PTalk
 				Identity.Contacts[i].Status = ContactStatus.Offline;		
 
 			datagramSession.Close();
-		
-			SamStatus = SamStatus.Disconnected;
 			
 			mainForm.Update();
 		}
@@ -204,6 +204,8 @@ namespace I2PTalk
 
 		public async Task Shutdown()
 		{
+			SamStatus = SamStatus.Disconnected;
+
 			await ChangeOwnStatus(ContactStatus.Offline);
 
 			foreach (ChatForm chatForm in ChatForms.Values)
@@ -219,7 +221,7 @@ namespace I2PTalk
 
 		private async Task ContactUpdateWorker()
 		{
-			while(true) {
+			while(SamStatus == SamStatus.Connected) {
 				bool updateWasMade = false;
 
 				DateTime now = DateTime.Now;
