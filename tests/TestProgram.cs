@@ -126,7 +126,9 @@ namespace I2PTalk.Tests
             Form box = this.Dialog<Form>();
             string text = box.Text + ": " + Field<string>(box, "msgbox_text");
             this.Ui.Invoke(() => box.Controls.OfType<Button>().Single(b => b.Text == button).PerformClick());
-            WaitUntil(() => !this.Get(() => box.Visible));
+            // Mono destroys the box's handle once its modal loop has ended and the other forms are
+            // enabled again; a form still disabled ignores a Close.
+            WaitUntil(() => !this.Get(() => box.IsHandleCreated));
             return text;
         }
 
