@@ -75,7 +75,9 @@ namespace I2PTalk.Tests
             alice.Until(() => alice.Core.ChatForms.Count == 1 && alice.Core.ChatForms.Values.Single().Visible);
             ChatForm aliceChat = alice.Get(() => alice.Core.ChatForms.Values.Single());
             alice.SetText(aliceChat, "textBoxChatInput", "Hello Bob");
-            alice.Click(aliceChat, "textBoxChatInput_KeyDown", new KeyEventArgs(Keys.Return));
+            var enter = new KeyEventArgs(Keys.Return);
+            alice.Click(aliceChat, "textBoxChatInput_KeyDown", enter);
+            Assert.True(alice.Get(() => enter.SuppressKeyPress && TestProgram.Field<TextBox>(aliceChat, "textBoxChatInput").Text == string.Empty));
             alice.Until(() => TestProgram.Field<TextBox>(aliceChat, "textBoxChat").Text.Contains("Alice: Hello Bob"));
             Contact aliceAtBob = bob.Contact("Alice");
             bob.Until(() => bob.Core.ChatForms.ContainsKey(aliceAtBob) && bob.Core.ChatForms[aliceAtBob].Visible);

@@ -102,7 +102,11 @@ namespace I2PTalk
             // Plain Enter sends; Ctrl+Enter falls through and inserts a line break.
             if (e.KeyCode == Keys.Return && !e.Control)
             {
+                // Suppressed and cleared before the send is awaited, so the key adds no line break
+                // and a second Enter or text typed meanwhile finds an empty box.
+                e.SuppressKeyPress = true;
                 string text = this.textBoxChatInput.Text.Trim();
+                this.textBoxChatInput.Clear();
                 if (text != string.Empty)
                 {
                     // The message is echoed locally only after the send completes. Whitespace-only
@@ -110,8 +114,6 @@ namespace I2PTalk
                     await this.core.Protocol.SendChatMessage(this.contact, text);
                     this.AddMessage(this.core.Identity.Name, text);
                 }
-                this.textBoxChatInput.Clear();
-                e.SuppressKeyPress = true;
             }
         }
 
@@ -122,8 +124,10 @@ namespace I2PTalk
 
         private void toolStripButtonSettings_Click(object sender, EventArgs e)
         {
-            SettingsForm settingsForm = new SettingsForm(this.core);
-            settingsForm.ShowDialog();
+            using (SettingsForm settingsForm = new SettingsForm(this.core))
+            {
+                settingsForm.ShowDialog();
+            }
         }
 
         private void toolStripButtonInfo_Click(object sender, EventArgs e)

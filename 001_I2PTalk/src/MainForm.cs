@@ -503,9 +503,10 @@ namespace I2PTalk
 
         private void toolStripButtonSettings_Click(object sender, EventArgs e)
         {
-            var settingsForm = new SettingsForm(core);
-
-            settingsForm.ShowDialog();
+            using (var settingsForm = new SettingsForm(core))
+            {
+                settingsForm.ShowDialog();
+            }
         }
 
         private void notifyIcon_DoubleClick(object sender, EventArgs e)
