@@ -316,6 +316,9 @@ namespace I2PTalk.Tests
             var bob = this.Start("Bob");
             Befriend(alice, bob);
             alice.Do(() => alice.MainForm.Location = new Point(40, 30));
+            var saved = new Settings();
+            bool loadedAtClose = false;
+            alice.Do(() => alice.MainForm.FormClosed += (sender, e) => loadedAtClose = saved.Load());
 
             alice.Click(alice.MainForm, "quitToolStripMenuItem");
             Assert.StartsWith("Close I2PTalk?", alice.AnswerMessageBox("Cancel"));
@@ -324,12 +327,17 @@ namespace I2PTalk.Tests
             alice.AnswerMessageBox();
 
             bob.Until(() => bob.Contact("Alice").Status == ContactStatus.Offline);
-            alice.Until(() => !alice.MainForm.Visible);
-            var saved = new Settings();
-            Assert.True(saved.Load());
+            alice.Until(() => !alice.MainForm.Visible && loadedAtClose);
             Assert.Equal("Alice", saved.Identity.Name);
             Assert.Equal(new Point(40, 30), saved.WindowLocation);
             Assert.Equal(bob.Destination, saved.Identity.Contacts.Single().Destination);
+
+            // With no contact online, nothing of Shutdown is awaited.
+            bool bobClosed = false;
+            bob.Do(() => bob.MainForm.FormClosed += (sender, e) => bobClosed = true);
+            bob.Click(bob.MainForm, "quitToolStripMenuItem");
+            bob.AnswerMessageBox();
+            bob.Until(() => bobClosed);
         }
     }
 }

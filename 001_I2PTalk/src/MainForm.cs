@@ -30,6 +30,9 @@ namespace I2PTalk
 
         Core core;
 
+        // Set once Shutdown has finished, so the Close that follows it goes through.
+        private bool shutdownDone;
+
         public MainForm()
         {
             InitializeComponent();
@@ -451,6 +454,11 @@ namespace I2PTalk
 
         private async void MainForm_FormClosing(object sender, FormClosingEventArgs e)
         {
+            if (this.shutdownDone)
+            {
+                return;
+            }
+
             // Only a close started by the user asks for confirmation; shutdowns and other close
             // reasons go straight through.
             if ((e.CloseReason == CloseReason.UserClosing) && (MessageBox.Show("Are you sure you want to close I2PTalk?", "Close I2PTalk?", MessageBoxButtons.OKCancel, MessageBoxIcon.Asterisk) != DialogResult.OK))
@@ -460,11 +468,20 @@ namespace I2PTalk
                 return;
             }
 
+            // The window stays open until Shutdown has finished and is closed again then, so the
+            // program does not exit before the offline status is sent and the settings are saved.
+            // The second Close is posted, since Shutdown may finish before this handler returns.
+            e.Cancel = true;
+
             // The location is stored before Shutdown is awaited, so it is in the settings whatever
-            // Shutdown does with them.
-            core.Settings.WindowLocation = this.Location;
+            // Shutdown does with them. A minimized window's own location is a placeholder, so the
+            // one it is restored to is stored.
+            core.Settings.WindowLocation = this.WindowState == FormWindowState.Minimized ? this.RestoreBounds.Location : this.Location;
             
             await core.Shutdown();
+
+            this.shutdownDone = true;
+            this.BeginInvoke(new MethodInvoker(this.Close));
         }
 
         private void contextMenuStripNotifyIcon_Opening(object sender, System.ComponentModel.CancelEventArgs e)
