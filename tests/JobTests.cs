@@ -154,6 +154,7 @@ namespace I2PTalk.Tests
             Befriend(alice, bob);
 
             Contact bobAtAlice = alice.Contact("Bob");
+            await alice.Get(() => TestProgram.Field<SamLib.DatagramSession>(alice.Core, "datagramSession").Send(bob.Destination, new[] { Protocol.Version }));
             await alice.Get(() => alice.Core.Protocol.SendChatMessage(bobAtAlice, "Psst"));
             bob.Until(() => bob.MainForm.notifyIcon.Text == "I2PTalk - unread messages available");
             ChatForm chatForm = bob.Get(() => bob.Core.ChatForms.Values.Single());

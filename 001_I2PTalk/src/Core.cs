@@ -221,7 +221,9 @@ namespace I2PTalk
 
 		private async Task ContactUpdateWorker()
 		{
-			while(SamStatus == SamStatus.Connected) {
+			// A worker stops with its own session, so a reconnect does not leave two of them running.
+			SamLib.DatagramSession session = datagramSession;
+			while(SamStatus == SamStatus.Connected && session == datagramSession) {
 				bool updateWasMade = false;
 
 				DateTime now = DateTime.Now;
@@ -285,7 +287,8 @@ namespace I2PTalk
 			MemoryStream dataStream = new MemoryStream(data, false);
 			BinaryReader reader = new BinaryReader(dataStream, Encoding.Unicode);
 			
-			if (dataStream.Length == 0) return;
+			// The version and message type bytes come first; a datagram shorter than them is ignored.
+			if (dataStream.Length < 2) return;
 			
 			if (reader.ReadByte() != Protocol.Version) {
 				// Unknown protocol version -- don't do anything
