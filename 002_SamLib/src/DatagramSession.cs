@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.IO;
 using System.Net.Sockets;
 using System.Text;
 using System.Threading.Tasks;
@@ -88,11 +89,11 @@ namespace SamLib
             byte[] bytes = new byte[size];
             int offset = 0;
             // ReadAsync may return fewer bytes than asked, so reading repeats until the buffer is
-            // full. If the stream ends early, the rest of the buffer stays zero.
+            // full. If the stream ends early, the datagram is incomplete and none is returned.
             while (offset < bytes.Length) {
                 int read = await samClient.TcpClient.GetStream().ReadAsync(bytes, offset, bytes.Length - offset);
                 if (read <= 0) {
-                    break;
+                    throw new EndOfStreamException();
                 }
                 offset += read;
             }

@@ -29,7 +29,7 @@ namespace SamLib
                 char next = s[i];
                 if (next == ' ')
                 {
-                    if (last < i - 1)
+                    if (last < i)
                         parts.Add(s.Substring(last, i - last));
                     last = i + 1;
                 }

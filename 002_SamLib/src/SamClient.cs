@@ -29,16 +29,16 @@ namespace SamLib
         {
             Host = host;
             Port = port;
-            // A new TcpClient is created on every call; a connection opened earlier is not closed
-            // here.
+            // A new TcpClient is created on every call; a connection opened earlier is closed
+            // first.
+            Disconnect();
             TcpClient = new TcpClient();
             await TcpClient.ConnectAsync(host, port);
             networkStream = TcpClient.GetStream();
             try { await PerformHandshake(); }
-            catch (SamException)
+            catch
             {
-                // Only a SamException closes the socket; an IOException from the handshake leaves
-                // TcpClient set and open.
+                // Any failure of the handshake, a refusal or an I/O error, closes the socket.
                 TcpClient.Close();
                 TcpClient = null;
                 throw;
@@ -215,6 +215,9 @@ namespace SamLib
             var reply = await ReceiveReply();
             if (reply == null || reply.Description != "DEST REPLY")
                 throw new Exception("Invalid SAM reply.");
+            // The keys come without a RESULT; a failure names its RESULT and MESSAGE.
+            if (reply.Properties.ContainsKey("RESULT") && !reply.Success)
+                throw SamException.FromReply(reply);
             return new KeyPair(reply.Properties["PUB"], reply.Properties["PRIV"]);
         }
     }

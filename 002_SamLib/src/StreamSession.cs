@@ -58,7 +58,7 @@ namespace SamLib
             await client.ConnectAsync(samClient.Host, samClient.Port);
             try {
                 await client.StreamConnect(Nickname, destination);
-            } catch (SamException) {
+            } catch {
                 // On failure the extra connection is dropped before rethrowing; on success it
                 // becomes the returned stream and the caller owns it.
                 client.Disconnect();
@@ -73,14 +73,15 @@ namespace SamLib
             /* On success the 'accept' socket will need to be closed. */
             var client = new SamClient();
             await client.ConnectAsync(samClient.Host, samClient.Port);
+            string clientDestination;
             try {
                 await client.StreamAccept(Nickname);
-            } catch (SamException) {
+                /* Next line of stream-to-be-read tells us who connected: */
+                clientDestination = await client.ReceiveLine();
+            } catch {
                 client.Disconnect();
                 throw;
             }
-            /* Next line of stream-to-be-read tells us who connected: */
-            string clientDestination = await client.ReceiveLine();
             return new AcceptedStream(clientDestination, client.TcpClient);
         }
 
