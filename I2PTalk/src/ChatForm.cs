@@ -54,20 +54,20 @@ namespace I2PTalk
         private delegate void AddReceivedMessageDelegate(string message);
 
         /// <summary>
-        /// Here contact is the sender's name. Each line of the trimmed message gets its own prefix,
-        /// e.g. "14:03:07 Bob: hi" with timestamps on.
+        /// Each line of the trimmed message gets its own prefix with the sender's name, e.g.
+        /// "14:03:07 Bob: hi" with timestamps on.
         /// </summary>
-        private void AddMessage(string contact, string message)
+        private void AddMessage(string sender, string message)
         {
-            string comment = message.Trim();
+            string trimmedMessage = message.Trim();
             // "\r\n" comes before "\r" so a CRLF splits once instead of leaving an empty line.
-            string[] lines = comment.Split(new string[]{ "\r\n", "\r", "\n" }, StringSplitOptions.None);
+            string[] lines = trimmedMessage.Split(new string[]{ "\r\n", "\r", "\n" }, StringSplitOptions.None);
             foreach (string line in lines)
             {
-                string text = string.Format("{0}: {1}", contact, line) + Environment.NewLine;
+                string text = string.Format("{0}: {1}", sender, line) + Environment.NewLine;
                 if (this.core.Settings.ShowTimeStamps)
                 {
-                    text = string.Format("{0} {1}: {2}", DateTime.Now.TimeOfDay.ToString("hh\\:mm\\:ss"), contact, line) + Environment.NewLine;
+                    text = string.Format("{0} {1}: {2}", DateTime.Now.TimeOfDay.ToString("hh\\:mm\\:ss"), sender, line) + Environment.NewLine;
                 }
                 this.textBoxChat.AppendText(text);
             }

@@ -363,8 +363,8 @@ namespace I2PTalk
 						break;
 					}
 
-					ChatMessage message2 = ChatMessage.Read(reader);
-					if (message2 == null) return;
+					ChatMessage chatMessage = ChatMessage.Read(reader);
+					if (chatMessage == null) return;
 
 					ChatForm chatForm = null;
 					
@@ -372,7 +372,7 @@ namespace I2PTalk
 						chatForm = ChatForms[contact];
 		
 					if (chatForm != null && chatForm.Visible) {
-						chatForm.AddReceivedMessage(message2.Message);
+						chatForm.AddReceivedMessage(chatMessage.Message);
 						
 						if (chatForm.WindowState == FormWindowState.Minimized)
 							chatForm.WindowState = FormWindowState.Normal;
@@ -383,7 +383,7 @@ namespace I2PTalk
 							ChatForms.Add(contact, chatForm);
 						}
 						
-						chatForm.AddReceivedMessage(message2.Message);
+						chatForm.AddReceivedMessage(chatMessage.Message);
 						
 						switch(Settings.IncomingChatMessageAction) {
 							case IncomingChatMessageAction.BlinkTrayIcon:
@@ -392,7 +392,7 @@ namespace I2PTalk
 								break;
 								
 							case IncomingChatMessageAction.ShowBalloon:
-								mainForm.notifyIcon.ShowBalloonTip(60000, contact.DisplayName, message2.Message, ToolTipIcon.Info);
+								mainForm.notifyIcon.ShowBalloonTip(60000, contact.DisplayName, chatMessage.Message, ToolTipIcon.Info);
 								break;
 
 							case IncomingChatMessageAction.ShowChatWindow:

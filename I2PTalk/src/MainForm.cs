@@ -606,9 +606,9 @@ namespace I2PTalk
         // Keep this event handler non async ... otherwise the execution might continue too early
         private void labelAuthorizationRequest_Click(object sender, EventArgs e)
         {
-            var ouf = new AuthorizationRequestsForm(core.Identity);
+            var authorizationRequestsForm = new AuthorizationRequestsForm(core.Identity);
 
-            if(ouf.ShowDialog() != DialogResult.OK)
+            if(authorizationRequestsForm.ShowDialog() != DialogResult.OK)
             {
                 return;
             }

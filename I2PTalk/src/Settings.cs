@@ -80,8 +80,8 @@ namespace I2PTalk
 
                     ShowTimeStamps = reader.ReadElementContentAsBoolean("ShowTimeStamps", String.Empty);
 
-                    string IncomingChatMessageActionString = reader.ReadElementContentAsString("IncomingChatMessageAction", string.Empty);
-                    IncomingChatMessageAction = (IncomingChatMessageAction) Enum.Parse(typeof(IncomingChatMessageAction), IncomingChatMessageActionString);
+                    string incomingChatMessageActionString = reader.ReadElementContentAsString("IncomingChatMessageAction", string.Empty);
+                    IncomingChatMessageAction = (IncomingChatMessageAction) Enum.Parse(typeof(IncomingChatMessageAction), incomingChatMessageActionString);
 
                     SamHost = reader.ReadElementContentAsString("SamHost", String.Empty);
                     SamPort = reader.ReadElementContentAsInt("SamPort", String.Empty);
