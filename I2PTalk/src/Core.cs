@@ -229,7 +229,7 @@ namespace I2PTalk
 				DateTime now = DateTime.Now;
 		
 				// Clear "too old" online states
-				var clearedContacts = from Contact c in Identity.Contacts where c.Status != ContactStatus.Offline && now - c.LastHeard > Settings.StatusUpdateTimeout select c;
+				var clearedContacts = from c in Identity.Contacts where c.Status != ContactStatus.Offline && now - c.LastHeard > Settings.StatusUpdateTimeout select c;
 				
 				foreach (Contact contact in clearedContacts) {
 					contact.Status = ContactStatus.Offline;
@@ -240,7 +240,7 @@ namespace I2PTalk
 					mainForm.Update();
 		
 				// Send online states as necessary
-				var contactsToUpdate = from Contact c in Identity.Contacts where c.LastStatusUpdateSent == null || (now - c.LastStatusUpdateSent) > Settings.StatusUpdateInterval select c;
+				var contactsToUpdate = from c in Identity.Contacts where c.LastStatusUpdateSent == null || (now - c.LastStatusUpdateSent) > Settings.StatusUpdateInterval select c;
 				
 				Contact contactToUpdate = contactsToUpdate.FirstOrDefault();
 				if (contactToUpdate != null) {

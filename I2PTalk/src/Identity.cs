@@ -90,8 +90,7 @@ namespace I2PTalk
             // reader past its element, or this loop never ends.
             while (xmlReader.NodeType == XmlNodeType.Element && xmlReader.Name == "Contact")
             {
-                Contact contact = Contact.FromXml(xmlReader);
-                identity.Contacts.Add(contact);
+                identity.Contacts.Add(Contact.FromXml(xmlReader));
             }
             // An empty list is written as a self-closing element, which ReadStartElement consumes
             // whole, so an end tag is read only when entries were present.
@@ -113,8 +112,7 @@ namespace I2PTalk
             identity.AuthorizationRequests = new List<AuthorizationRequest>();
             while (xmlReader.NodeType == XmlNodeType.Element && xmlReader.Name == "AuthorizationRequest")
             {
-                AuthorizationRequest request = AuthorizationRequest.FromXml(xmlReader);
-                identity.AuthorizationRequests.Add(request);
+                identity.AuthorizationRequests.Add(AuthorizationRequest.FromXml(xmlReader));
             }
             if (identity.AuthorizationRequests.Count > 0)
             {

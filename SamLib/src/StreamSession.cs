@@ -37,10 +37,9 @@ namespace SamLib
         public async Task Open(string samHost, int samPort)
         {
             await samClient.ConnectAsync(samHost, samPort);
-            string destination = await samClient.CreateSession(SessionStyle.Stream, Nickname, Destination, options);
             // When no destination was given, the bridge returns the one it made, so Destination is
             // set only after the session exists.
-            Destination = destination;
+            Destination = await samClient.CreateSession(SessionStyle.Stream, Nickname, Destination, options);
         }
 
         public void Close()
